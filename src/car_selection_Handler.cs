@@ -137,9 +137,8 @@ public class car_selection_Handler : MonoBehaviour
         Singleton<Game_Controller>.Instance.ref_soundController._BtnSound();
         int totalgold = PlayerPrefs.GetInt("Gold",0);
         int cartoconsume = ref_car_Details[temp_car_no].ref_car_price;
-        // Strictly greater, so gold equal to the price counts as not enough, e.g. 500 gold cannot
-        // buy a 500 car.
-        if (totalgold > cartoconsume)
+        // Gold equal to the price is enough, e.g. 500 gold buys a 500 car.
+        if (totalgold >= cartoconsume)
         {
             Singleton<Game_Controller>.Instance.ref_Store_Inventory.Consume_Total_Gold(cartoconsume);
             // The flag is keyed by the car's name, so two entries with the same name share one
@@ -164,12 +163,7 @@ public class car_selection_Handler : MonoBehaviour
     void Start()
     {
         newlight.SetActive(true);
-        // Every entry is flagged owned here on each start, which makes the entry-0 check below
-        // always false.
-        for (int i = 0; i < ref_car_Details.Length; i++)
-        {
-            PlayerPrefs.SetInt(ref_car_Details[i].ref_car_name, 1);
-        }
+        // Entry 0 is the free car, owned from the first start.
         if (PlayerPrefs.GetInt(ref_car_Details[0].ref_car_name, 0) == 0)
         {
             PlayerPrefs.SetInt(ref_car_Details[0].ref_car_name, 1);

@@ -233,10 +233,12 @@ public class Store_Selection_Handler : MonoBehaviour
                 Object_Image.SetNativeSize();
                 object_price.text = ref_Medikit_Details[0].ref_medikit_price.ToString();
                 temp_medikit_no = ref_Medikit_Details[0].ref_medikit_id;
-                // Both old selections are cleared before entry 0 is greyed as the default medikit.
+                // Both old selections are cleared before entry 0 is greyed as the default medikit
+                // and becomes the current one.
                 ref_Medikit_Details[previous_medikit].ref_medikit_image.color = Color.white;
                 ref_Medikit_Details[current_medikit].ref_medikit_image.color = Color.white;
                 ref_Medikit_Details[0].ref_medikit_image.color = Color.gray;
+                current_medikit = 0;
 
                 break;
         }

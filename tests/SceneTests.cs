@@ -121,6 +121,12 @@ public class SceneTests
         Assert.Equal("250", scene.store.object_price.text);
         Assert.Equal(Color.gray, scene.store.ref_Medikit_Details[1].ref_medikit_image.color);
         Assert.Equal(Color.white, scene.store.ref_Medikit_Details[0].ref_medikit_image.color);
+
+        // After the tab is reopened on entry 0, choosing entry 1 again clears entry 0.
+        scene.store.Clicks_Handler("Weapon");
+        scene.store.Clicks_Handler("Medikit");
+        scene.store.click_Medikit(1);
+        Assert.Equal(Color.white, scene.store.ref_Medikit_Details[0].ref_medikit_image.color);
     }
 
     [Fact]

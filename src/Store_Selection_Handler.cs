@@ -82,7 +82,7 @@ public class Store_Selection_Handler : MonoBehaviour
         Singleton<Game_Controller>.Instance.ref_soundController._BtnSound();
         // Stored as index + 1; keep this offset in step with any reader of active_weapon_no.
         Singleton<Game_Controller>.Instance.active_weapon_no = weapon_no+1;
-        Object_name.text = ref_weapons_Details[weapon_no].ref_weapon_name.ToString();
+        Object_name.text = ref_weapons_Details[weapon_no].ref_weapon_name;
         Object_Image.sprite = ref_weapons_Details[weapon_no].ref_weapon_sprite;
         Object_Image.SetNativeSize();
 
@@ -128,7 +128,7 @@ public class Store_Selection_Handler : MonoBehaviour
     public void click_Medikit(int medikitno)
     {
         Singleton<Game_Controller>.Instance.ref_soundController._BtnSound();
-        Object_name.text = ref_Medikit_Details[medikitno].ref_medikit_name.ToString();
+        Object_name.text = ref_Medikit_Details[medikitno].ref_medikit_name;
         Object_Image.sprite = ref_Medikit_Details[medikitno].ref_medikit_sprite;
         Object_Image.SetNativeSize();
 
@@ -216,7 +216,7 @@ public class Store_Selection_Handler : MonoBehaviour
 
                 Continue_Btn.SetActive(true);
                 // Weapon tab opens on entry 1, matching temp_weapon_no = 1 from OnEnable.
-                Object_name.text = ref_weapons_Details[1].ref_weapon_name.ToString();
+                Object_name.text = ref_weapons_Details[1].ref_weapon_name;
                 Object_Image.sprite = ref_weapons_Details[1].ref_weapon_sprite;
                 Object_Image.SetNativeSize();
 
@@ -228,7 +228,7 @@ public class Store_Selection_Handler : MonoBehaviour
                 isweaponactive = false;
                 Buy_Objects.SetActive(true);
                 Continue_Btn.SetActive(false);
-                Object_name.text = ref_Medikit_Details[0].ref_medikit_name.ToString();
+                Object_name.text = ref_Medikit_Details[0].ref_medikit_name;
                 Object_Image.sprite = ref_Medikit_Details[0].ref_medikit_sprite;
                 Object_Image.SetNativeSize();
                 object_price.text = ref_Medikit_Details[0].ref_medikit_price.ToString();

@@ -81,7 +81,7 @@ public class car_selection_Handler : MonoBehaviour
     public void click_Car(int carno)
     {
         Singleton<Game_Controller>.Instance.ref_soundController._BtnSound();
-        car_Name.text = ref_car_Details[carno].ref_car_name.ToString();
+        car_Name.text = ref_car_Details[carno].ref_car_name;
         Car_Image.sprite = ref_car_Details[carno].ref_car_sprite;
         previous_Car = current_Car;
         

@@ -5,11 +5,11 @@ using UnityEngine;
 /// </summary>
 public class change_Mission_Sprites : MonoBehaviour {
     public GameObject[] mission_Sprites;
-    private int btn_index;
+    private int sprite_index;
 	// Use this for initialization
 	void Start () {
-        btn_index = 0;
-        mission_Sprites[btn_index].SetActive(true);
+        sprite_index = 0;
+        mission_Sprites[sprite_index].SetActive(true);
 	}
 
     /// <summary>
@@ -19,20 +19,20 @@ public class change_Mission_Sprites : MonoBehaviour {
     public  void Next_button()
     {
         Singleton<Game_Controller>.Instance.ref_soundController._BtnSound();
-        btn_index = btn_index + 1;
-        if (btn_index > mission_Sprites.Length-1)
+        sprite_index = sprite_index + 1;
+        if (sprite_index > mission_Sprites.Length-1)
         {
-            btn_index = 0;
+            sprite_index = 0;
         }
-        if (btn_index == 0)
+        if (sprite_index == 0)
         {
             mission_Sprites[mission_Sprites.Length-1].SetActive(false);
-            mission_Sprites[btn_index].SetActive(true);
+            mission_Sprites[sprite_index].SetActive(true);
         }
         else
         {
-            mission_Sprites[btn_index].SetActive(true);
-            mission_Sprites[btn_index - 1].SetActive(false);
+            mission_Sprites[sprite_index].SetActive(true);
+            mission_Sprites[sprite_index - 1].SetActive(false);
         }
     }
 
@@ -42,20 +42,20 @@ public class change_Mission_Sprites : MonoBehaviour {
     public void Back_button()
     {
         Singleton<Game_Controller>.Instance.ref_soundController._BtnSound();
-        btn_index = btn_index - 1;
-        if (btn_index < 0)
+        sprite_index = sprite_index - 1;
+        if (sprite_index < 0)
         {
-            btn_index = mission_Sprites.Length-1;
+            sprite_index = mission_Sprites.Length-1;
         }
-        if (btn_index == mission_Sprites.Length-1)
+        if (sprite_index == mission_Sprites.Length-1)
         {
             mission_Sprites[0].SetActive(false);
             mission_Sprites[mission_Sprites.Length - 1].SetActive(true);
         }
         else
         {
-            mission_Sprites[btn_index + 1].SetActive(false);
-            mission_Sprites[btn_index].SetActive(true);
+            mission_Sprites[sprite_index + 1].SetActive(false);
+            mission_Sprites[sprite_index].SetActive(true);
         }
     }
 }
